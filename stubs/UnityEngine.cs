@@ -15,7 +15,8 @@ public class Object
 
     public virtual string name { get; set; }
 
-    // Copies each component field by field onto a GameObject named "(Clone)", then runs the copies' Awake.
+    // Copies each component field by field onto a GameObject named after the original with "(Clone)",
+    // then runs the copies' Awake.
     public static GameObject Instantiate(GameObject original)
     {
         var copy = new GameObject(original.name + "(Clone)");
@@ -32,7 +33,8 @@ public class Object
         return copy;
     }
 
-    // References to GameObjects and components stay as they are; plain data objects are copied too.
+    // References to GameObjects and components stay as they are; plain data objects ([Serializable]
+    // classes such as ItemData) are copied too.
     private static object CopyFields(object source)
     {
         var copy = s_memberwiseClone.Invoke(source, null);
