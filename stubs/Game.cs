@@ -76,8 +76,8 @@ public class ZNetScene : MonoBehaviour
     {
         instance = this;
         var wolf = Creature<MonsterAI>("Wolf", "Wolf", 80f, Attack("Wolf_Attack1", slash: 70f), Attack("Wolf_Attack2", slash: 60f), Attack("Wolf_Attack3", slash: 80f));
-        Young("Wolf_cub", "Wolf Cub", 10f, wolf, 3000f);
-        Young("Boar_piggy", "Piggy", 10f, Creature<MonsterAI>("Boar", "Boar", 40f, Attack("boar_base_attack", blunt: 10f)), 3000f);
+        Young("Wolf_cub", "Wolf Cub", 10f, wolf);
+        Young("Boar_piggy", "Piggy", 10f, Creature<MonsterAI>("Boar", "Boar", 40f, Attack("boar_base_attack", blunt: 10f)));
     }
 
     public GameObject GetPrefab(string name) => m_prefabs.Find(prefab => prefab.name == name);
@@ -103,10 +103,10 @@ public class ZNetScene : MonoBehaviour
         return creature;
     }
 
-    private void Young(string name, string displayName, float health, GameObject adult, float growTime)
+    private void Young(string name, string displayName, float health, GameObject adult)
     {
         var growup = Creature<AnimalAI>(name, displayName, health).AddComponent<Growup>();
         growup.m_grownPrefab = adult;
-        growup.m_growTime = growTime;
+        growup.m_growTime = 3000f;
     }
 }

@@ -19,9 +19,8 @@ public class Object
     // then runs the copies' Awake.
     public static GameObject Instantiate(GameObject original)
     {
-        var copy = new GameObject(original.name + "(Clone)");
-        // The original's Transform is copied in place of the new one.
-        copy.m_components.Clear();
+        // The copy takes the copy of the original's Transform, not a new one.
+        var copy = new GameObject { name = original.name + "(Clone)" };
         foreach (var component in original.m_components)
         {
             var clone = (Component)CopyFields(component);
@@ -56,6 +55,8 @@ public class GameObject : Object
         this.name = name;
         AddComponent<Transform>();
     }
+
+    internal GameObject() { }
 
     public T GetComponent<T>() where T : Component => m_components.OfType<T>().FirstOrDefault();
 
