@@ -66,14 +66,14 @@ public class Plugin : BaseUnityPlugin
             var name = __instance.name;
             // Every stage uses the same time, so a wolf cub passes through four timers of 775
             // before becoming a Wolf, 3100 in all.
-            const float cubGrowTime = 775;
-            const float teenGrowTime = 750;
+            const float wolfGrowTime = 775;
+            const float boarGrowTime = 750;
             // Wolf chain: Wolf_cub, Wolf_cub0, Wolf_teen, Wolf_teen0, Wolf.
             if(name == "Wolf_cub(Clone)")
             {
                 var growUp = __instance.GetComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Wolf_cub0");
-                growUp.m_growTime = cubGrowTime;
+                growUp.m_growTime = wolfGrowTime;
                 var animalAi = __instance.GetComponent<AnimalAI>();
                 animalAi.m_idleSoundChance = 0.2f;
                 var transform = __instance.GetComponent<Transform>();
@@ -83,7 +83,7 @@ public class Plugin : BaseUnityPlugin
             {
                 var growUp = __instance.GetComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Wolf_teen");
-                growUp.m_growTime = cubGrowTime;
+                growUp.m_growTime = wolfGrowTime;
             }
             else if(name == "Wolf_teen(Clone)")
             {
@@ -91,19 +91,19 @@ public class Plugin : BaseUnityPlugin
                 // so one is added here instead of fetched.
                 var growUp = __instance.gameObject.AddComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Wolf_teen0");
-                growUp.m_growTime = cubGrowTime;
+                growUp.m_growTime = wolfGrowTime;
             }
             else if(name == "Wolf_teen0(Clone)")
             {
                 var growUp = __instance.gameObject.AddComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Wolf");
-                growUp.m_growTime = cubGrowTime;
+                growUp.m_growTime = wolfGrowTime;
             }
             else if(name == "Boar_piggy(Clone)")
             {
                 var growUp = __instance.GetComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Boar_piggy0");
-                growUp.m_growTime = teenGrowTime;
+                growUp.m_growTime = boarGrowTime;
                 var transform = __instance.GetComponent<Transform>();
                 transform.localScale = new Vector3(0.88f, 0.88f, 0.88f);
             }
@@ -111,19 +111,19 @@ public class Plugin : BaseUnityPlugin
             {
                 var growUp = __instance.GetComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Boar_teen");
-                growUp.m_growTime = teenGrowTime;
+                growUp.m_growTime = boarGrowTime;
             }
             else if(name == "Boar_teen(Clone)")
             {
                 var growUp = __instance.gameObject.AddComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Boar_teen0");
-                growUp.m_growTime = teenGrowTime;
+                growUp.m_growTime = boarGrowTime;
             }
             else if(name == "Boar_teen0(Clone)")
             {
                 var growUp = __instance.gameObject.AddComponent<Growup>();
                 growUp.m_grownPrefab = ZNetScene.instance.GetPrefab("Boar");
-                growUp.m_growTime = teenGrowTime;
+                growUp.m_growTime = boarGrowTime;
             }
             else if(name == "Wolf(Clone)")
             {
