@@ -16,7 +16,7 @@ internal static class BoarTeen
         var humanoid = clone.GetComponent<Humanoid>();
         humanoid.m_name = "Boar Teen";
         // A single attack slot replaces the adult's defaults with a weaker copy.
-        humanoid.m_defaultItems = new GameObject[1] { DesignAttack() };
+        humanoid.m_defaultItems = new[] { DesignAttack() };
         var transform = clone.GetComponent<Transform>();
         transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
     }

@@ -12,7 +12,7 @@ internal static class BoarTeen0
         var humanoid = clone.GetComponent<Humanoid>();
         humanoid.m_name = "Boar Teen";
         // Same single-attack setup as the first boar teen, with a stronger copy.
-        humanoid.m_defaultItems = new GameObject[1] { DesignAttack() };
+        humanoid.m_defaultItems = new[] { DesignAttack() };
         var transform = clone.GetComponent<Transform>();
         // 0.88 of the adult, larger than the first teen stage's 0.75.
         transform.localScale = new Vector3(0.88f, 0.88f, 0.88f);

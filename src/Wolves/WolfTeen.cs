@@ -18,7 +18,7 @@ internal static class WolfTeen
         humanoid.m_health = 50f;
         // Custom attack items replace the adult's defaults, so the adult's own attack prefabs are
         // left unchanged.
-        humanoid.m_defaultItems = new GameObject[3] { DesignAttack1(), DesignAttack2(), DesignAttack3() };
+        humanoid.m_defaultItems = new[] { DesignAttack1(), DesignAttack2(), DesignAttack3() };
         var monsterAi = clone.GetComponent<MonsterAI>();
         monsterAi.m_idleSoundChance = 0.05f;
         monsterAi.m_idleSoundInterval = 15f;

@@ -13,7 +13,7 @@ internal static class WolfTeen0
         humanoid.m_name = "Wolf Teen";
         // The second teen stage is tougher than the first: health 60 against 50.
         humanoid.m_health = 60f;
-        humanoid.m_defaultItems = new GameObject[3] { DesignAttack1(), DesignAttack2(), DesignAttack3() };
+        humanoid.m_defaultItems = new[] { DesignAttack1(), DesignAttack2(), DesignAttack3() };
         var monsterAi = clone.GetComponent<MonsterAI>();
         monsterAi.m_idleSoundChance = 0.05f;
         monsterAi.m_idleSoundInterval = 15f;
